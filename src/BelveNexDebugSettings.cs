@@ -29,7 +29,7 @@ namespace BelveNex.Utilities.v11
             this.TaskHost = new BelveNexDebuggingOptions();
             // The output folder is worked out even when no settings file exists. Any exception
             // thrown by InfoManager here is outside the try and escapes the constructor.
-            String DE_DebugFilePath = this.GetDebugFilePath();
+            String DE_DebugFilePath = DefaultDebugFilePath = this.GetDebugFilePath();
             // The settings file is only looked for beside the executing assembly, not in the debug
             // output folder.
             String DE_filePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + DEBUG_SETTINGS_FILENAME;
@@ -59,7 +59,7 @@ namespace BelveNex.Utilities.v11
         }
 
         /// <summary>
-        /// This field is never assigned here, so it stays null.
+        /// The debug output folder, as GetDebugFilePath gave it when these settings were made.
         /// </summary>
         public readonly String DefaultDebugFilePath;
 

@@ -15,6 +15,8 @@ namespace BelveNex.Utilities.v11
             {
                 if (!EventLog.SourceExists(EVENTLOG_SOURCE))
                     EventLog.CreateEventSource(EVENTLOG_SOURCE, EVENTLOG);
+
+                EventLog.WriteEntry(EVENTLOG_SOURCE, Message, EventLogEntryType.Information);
             }
             catch (Exception)
             {

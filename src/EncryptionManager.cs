@@ -134,7 +134,7 @@ namespace BelveNex.Utilities.v11
         /// </summary>
         /// <param name="encryptedString">The string to decrypt</param>
         /// <param name="passphrase">The passphrase to use to decrypt the string.</param>
-        public string DecryptTripleDESSalted(string encryptedString, string passphrase) { return StringManager.DecryptTripleDESSalted(encryptedString); }
+        public string DecryptTripleDESSalted(string encryptedString, string passphrase) { return StringManager.DecryptTripleDESSalted(encryptedString, passphrase); }
 
         /// <summary>
         /// Encrypts the given string using AES 256 algorithm, returning the encrypted string using the default key.

@@ -226,6 +226,11 @@ public class ErrorActionList
                         p++;
                      }
                   }
+                  else if ( "AM_SMS".Equals( Node.Name , StringComparison.InvariantCultureIgnoreCase ) )
+                  {
+                     for (int p = 0; p < parts.Length; p++)
+                        CreateAndAddNode(ErrorActionType.SendSMSMessage, parts[p]);
+                  }
                   else if ( "AM_SNMPTRAP".Equals( Node.Name , StringComparison.InvariantCultureIgnoreCase ) )
                   {
                      for (int p = 0; p < parts.Length; p++)
@@ -364,8 +369,6 @@ public class ErrorActionList
          ElementToAddTo.SetAttribute( "AM_SETVAR", SetVars );
       if (EmailTos != string.Empty)
          ElementToAddTo.SetAttribute( "AM_EMAIL", EmailTos );
-      // AM_SMS is written here but AddNodesByString has no AM_SMS branch, so SMS nodes are not
-      // restored on reload.
       if (SMS != string.Empty)
          ElementToAddTo.SetAttribute( "AM_SMS", SMS );
       if (SNMPTraps != string.Empty)

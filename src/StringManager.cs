@@ -1180,12 +1180,18 @@ namespace BelveNex.Utilities.v11
 				{
 					if (list[j].StartsWith("uid", StringComparison.InvariantCultureIgnoreCase))
 					{
-						list[j] = userId;
+						if (!string.IsNullOrEmpty(userId))
+						{
+							list[j] = userId;
+						}
 						flag = true;
 					}
 					else if (list[j].StartsWith("pwd", StringComparison.InvariantCultureIgnoreCase))
 					{
-						list[j] = password;
+						if (!string.IsNullOrEmpty(password))
+						{
+							list[j] = password;
+						}
 						flag2 = true;
 					}
 					else if (list[j].StartsWith("user id", StringComparison.InvariantCultureIgnoreCase) || list[j].StartsWith("password", StringComparison.InvariantCultureIgnoreCase))

@@ -97,12 +97,11 @@ public class StringService : IStringManager
    }
 
    /// <summary>
-   /// Forwards to ConvertStringToDateTime, not a time-only parser, so the result carries the full
-   /// parsed date as well as the time.
+   /// Parses a time alone, in the form ConvertTimeToString writes.
    /// </summary>
    public DateTime   ConvertStringToTime( string dateTimeToConvert )
    {
-      return StringManager.ConvertStringToDateTime( dateTimeToConvert );
+      return StringManager.ConvertStringToTime( dateTimeToConvert );
    }
 
    public string    ConvertDateTimeToString( DateTime dateTimeToConvert )
@@ -110,9 +109,6 @@ public class StringService : IStringManager
       return StringManager.ConvertDateTimeToString( dateTimeToConvert );
    }
 
-   /// <summary>
-   /// Unlike ConvertStringToTime, this one forwards to the time-specific StringManager method.
-   /// </summary>
    public string    ConvertTimeToString( DateTime dateTimeToConvert )
    {
       return StringManager.ConvertTimeToString( dateTimeToConvert );
