@@ -163,7 +163,7 @@ namespace CERTENROLLLib
             generator.SetPublicKey(PrivateKey.KeyPair.Public);
             foreach (var extension in X509Extensions)
                 generator.AddExtension(extension.Oid, false, extension.Value);
-            var signer = new Asn1SignatureFactory((HashAlgorithm?.AlgorithmName ?? "SHA256") + "WITHRSA", PrivateKey.KeyPair.Private);
+            var signer = new Asn1SignatureFactory(HashAlgorithm.AlgorithmName + "WITHRSA", PrivateKey.KeyPair.Private);
             Certificate = generator.Generate(signer);
         }
     }
@@ -185,8 +185,6 @@ namespace CERTENROLLLib
         /// </summary>
         public string CreateRequest(EncodingType encoding)
         {
-            if (m_Request.Certificate == null)
-                m_Request.Encode();
             return Convert.ToBase64String(m_Request.Certificate.GetEncoded());
         }
 
@@ -205,9 +203,8 @@ namespace CERTENROLLLib
         /// </summary>
         public string CreatePFX(string strPassword, PFXExportOptions exportOptions, EncodingType encoding)
         {
-            string alias = string.IsNullOrEmpty(CertificateFriendlyName) ? "certificate" : CertificateFriendlyName;
             var store = new Pkcs12StoreBuilder().Build();
-            store.SetKeyEntry(alias, new AsymmetricKeyEntry(m_Request.PrivateKey.KeyPair.Private),
+            store.SetKeyEntry(CertificateFriendlyName, new AsymmetricKeyEntry(m_Request.PrivateKey.KeyPair.Private),
                 new[] { new X509CertificateEntry(m_Installed) });
             using (var stream = new MemoryStream())
             {
