@@ -29,7 +29,7 @@ namespace BelveNex.Utilities.v11.Checksum
             string ret = string.Empty;
 
             // Calc the checksum of the string contents
-            byte[] by = System.Text.Encoding.ASCII.GetBytes(theString);
+            byte[] by = System.Text.Encoding.UTF8.GetBytes(theString);
 
             using (MemoryStream ms = new MemoryStream(by))
             {

@@ -31,6 +31,16 @@ namespace BelveNex.Utilities.Tests
         }
 
         [Fact]
+        public void StringsHashTheirUtf8TextLikeAFile()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "caf\u00e9");
+            Assert.Equal(Checksum.GetFileChecksum(file, ChecksumTypes.CRC), Checksum.GetStringChecksum("caf\u00e9", ChecksumTypes.CRC));
+            Assert.NotEqual(Checksum.GetStringChecksum("caf\u00e8", ChecksumTypes.CRC), Checksum.GetStringChecksum("caf\u00e9", ChecksumTypes.CRC));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void CalcChecksumStartsAtTheStreamsPosition()
         {
             using (var stream = new MemoryStream(Encoding.ASCII.GetBytes("xx123456789")))
