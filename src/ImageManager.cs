@@ -20,15 +20,15 @@ namespace BelveNex.Utilities.v11
 
             Rectangle r = new Rectangle(0, 0, b.Width, b.Height);
 
-            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, b.PixelFormat);
+            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             int* pixels = (int*)bd.Scan0;
 
             int nPixels = bd.Width * bd.Height;
 
-            // The pointer walk treats the bitmap as one unbroken run of 32-bit pixels, so it needs
-            // a 4-byte-per-pixel format with no row padding; with any other format the loop reads
-            // and writes the wrong bytes.
+            // The pointer walk treats the bitmap as one unbroken run of 32-bit pixels, so the bits
+            // are locked as 32-bit ARGB, four bytes a pixel with no row padding, whatever the
+            // bitmap's own format.
             Debug.Assert((bd.Stride / bd.Width) == 4);
 
             for (int i = 0; i < nPixels; i++)
@@ -68,7 +68,7 @@ namespace BelveNex.Utilities.v11
 
             Rectangle r = new Rectangle(0, 0, b.Width, b.Height);
 
-            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, b.PixelFormat);
+            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             int* pixels = (int*)bd.Scan0;
 
@@ -105,7 +105,7 @@ namespace BelveNex.Utilities.v11
 
             Rectangle r = new Rectangle(0, 0, b.Width, b.Height);
 
-            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, b.PixelFormat);
+            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             int* pixels = (int*)bd.Scan0;
 
@@ -144,7 +144,7 @@ namespace BelveNex.Utilities.v11
 
             Rectangle r = new Rectangle(0, 0, b.Width, b.Height);
 
-            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, b.PixelFormat);
+            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             int* pixels = (int*)bd.Scan0;
 
@@ -182,7 +182,7 @@ namespace BelveNex.Utilities.v11
 
             Rectangle r = new Rectangle(0, 0, b.Width, b.Height);
 
-            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, b.PixelFormat);
+            BitmapData bd = b.LockBits(r, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             int* pixels = (int*)bd.Scan0;
 

@@ -36,6 +36,10 @@ namespace BelveNex.Utilities.Tests
             Assert.Equal(Color.FromArgb(200, 204, 140, 140), ImageManager.MakeImageRedscale(source).GetPixel(0, 0));
             Assert.Equal(Color.FromArgb(200, 204, 140, 204), ImageManager.MakeImagePurplescale(source).GetPixel(0, 0));
             Assert.Equal(Color.FromArgb(255, 255, 255, 255), ImageManager.MakeImagePurplescale(source).GetPixel(1, 0));
+            var rgb = new Bitmap(3, 1, PixelFormat.Format24bppRgb);
+            for (int x = 0; x < 3; x++)
+                rgb.SetPixel(x, 0, Color.FromArgb(100, 150, 200));
+            Assert.Equal(Color.FromArgb(255, 140, 140, 140), ImageManager.MakeImageGreyscale(rgb).GetPixel(2, 0));
         }
 
         [Fact]
