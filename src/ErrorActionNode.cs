@@ -93,9 +93,9 @@ public class ErrorActionNode
    public string                 GetTextDescription()
    {
       string   Results = string.Empty;
-      string[] Parameters = ErrorActionList.SeperateParameters(m_ParameterString);
       try
       {
+         string[] Parameters = ErrorActionList.SeperateParameters(m_ParameterString);
          switch (m_Type)
          {
             case ErrorActionType.StartTask:
@@ -159,8 +159,8 @@ public class ErrorActionList
    }
    
    /// <summary>
-   /// Each attribute on the root element maps to action nodes. Any parse or indexing error stops
-   /// the load silently, keeping the nodes added before it.
+   /// Each attribute on the root element maps to action nodes. A parse error stops the load
+   /// silently, keeping the nodes added before it.
    /// </summary>
    public void   AddNodesByString( string ErrorActionString )
    {
@@ -193,9 +193,8 @@ public class ErrorActionList
                   }
                   else if ( "AM_SETVAR".Equals( Node.Name , StringComparison.InvariantCultureIgnoreCase ) )
                   {
-                     // Values are read in pairs, name then value. An odd count makes parts[p + 1]
-                     // throw, ending the whole load.
-                     for (int p = 0; p < parts.Length; p++)
+                     // Values are read in pairs, name then value; an unpaired last item is skipped.
+                     for (int p = 0; p + 1 < parts.Length; p++)
                      {
                         CreateAndAddNode(ErrorActionType.SetVariable, parts[p] + ";" + parts[p + 1]);
                         p++;   // Extra increment to skip a step
@@ -220,7 +219,7 @@ public class ErrorActionList
                   else if ( "AM_EMAIL".Equals( Node.Name , StringComparison.InvariantCultureIgnoreCase ) )
                   {
                      // Pairs of To and From, as written back by AddToXmlElement under AM_EMAIL.
-                     for (int p = 0; p < parts.Length; p++)
+                     for (int p = 0; p + 1 < parts.Length; p++)
                      {
                         CreateAndAddNode(ErrorActionType.SendEmail, parts[p] + ";" + parts[p + 1]);
                         p++;
@@ -233,7 +232,7 @@ public class ErrorActionList
                   }
                   else if ( "AM_SNMPTRAP".Equals( Node.Name , StringComparison.InvariantCultureIgnoreCase ) )
                   {
-                     for (int p = 0; p < parts.Length; p++)
+                     for (int p = 0; p + 1 < parts.Length; p++)
                      {
                         CreateAndAddNode(ErrorActionType.SendSNMPTrap, parts[p] + ";" + parts[p + 1]);
                         p++;
@@ -410,8 +409,7 @@ public class ErrorActionList
    }
    
    /// <summary>
-   /// Values are put between quotes without escaping, so a quote inside a value breaks the output.
-   /// Leaves a trailing space.
+   /// Values are XML-escaped and put between quotes. Leaves a trailing space.
    /// </summary>
    public string GetAttributeString()
    {
@@ -427,7 +425,7 @@ public class ErrorActionList
       {
          WorkSB.Append(attr.Name);
          WorkSB.Append("=\"");
-         WorkSB.Append(attr.Value);
+         WorkSB.Append(System.Security.SecurityElement.Escape(attr.Value));
          WorkSB.Append("\" ");
       }
       

@@ -55,9 +55,9 @@ namespace BelveNex.Utilities.Tests
         }
 
         [Fact]
-        public void BadInputKeepsWhatWasReadBeforeIt()
+        public void UnpairedItemsAreSkippedAndBrokenXmlLoadsNothing()
         {
-            Assert.Equal(new[] { "StartTask:t", "SetVariable:x;1" }, Nodes(Load("<A AM_RUNTASK=\"t\" AM_SETVAR=\"x;1;y\" AM_PLAYSOUND=\"p\"/>")));
+            Assert.Equal(new[] { "StartTask:t", "SetVariable:x;1", "PlaySound:p" }, Nodes(Load("<A AM_RUNTASK=\"t\" AM_SETVAR=\"x;1;y\" AM_PLAYSOUND=\"p\"/>")));
             Assert.Empty(Nodes(Load("<A AM_RUNTASK=\"t\"")));
         }
     }
