@@ -26,6 +26,9 @@ namespace BelveNex.Utilities.v11
                 {
                     int currentIndex = keywordList[source[i]];
                     keywordList[source[i]] += 1;
+                    // A suffix that gives a name already in the array is passed over.
+                    while (Array.IndexOf(source, source[i] + currentIndex) >= 0)
+                        currentIndex = keywordList[source[i]]++;
                     // Later duplicates get a numeric suffix. ["a","a","a"] becomes
                     // ["a","a1","a2"]. The first occurrence keeps its name.
                     source[i] += currentIndex.ToString();

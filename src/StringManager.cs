@@ -216,7 +216,7 @@ namespace BelveNex.Utilities.v11
 			string text = InfoManager.GetExePath() + "buildinfo.inf";
 			if (File.Exists(text))
 			{
-				StreamReader streamReader = File.OpenText(text);
+				using StreamReader streamReader = File.OpenText(text);
 				string result = streamReader.ReadLine();
 				result = "Build " + result.Split('=')[1];
 				string resultDate = streamReader.ReadLine();
