@@ -876,23 +876,23 @@ namespace BelveNex.Utilities.v11
 
 		public static string EncryptWithMostAdvanced(string OriginalString, string Passphrase)
 		{
-			return "!#!ENCRYPTED!#!" + EncryptAES256Salted(OriginalString, Passphrase);
+			return AES256_ENCRYPTED_SALTED_HEADER + EncryptAES256Salted(OriginalString, Passphrase);
 		}
 
 		public static string DecryptWithMostAdvanced(string CryptedString, string Passphrase)
 		{
 			string result = null;
-			if (CryptedString.StartsWith("!#!ENCRYPTED!#!"))
+			if (CryptedString.StartsWith(AES256_ENCRYPTED_SALTED_HEADER))
 			{
-				result = DecryptAES256Salted(CryptedString.Replace("!#!ENCRYPTED!#!", string.Empty), Passphrase);
+				result = DecryptAES256Salted(CryptedString.Replace(AES256_ENCRYPTED_SALTED_HEADER, string.Empty), Passphrase);
 			}
-			else if (CryptedString.StartsWith("#!ENCRYPTED!#"))
+			else if (CryptedString.StartsWith(TDES_ENCRYPTED_SALTED_HEADER))
 			{
-				result = DecryptTripleDESSalted(CryptedString.Replace("#!ENCRYPTED!#", string.Empty), Passphrase);
+				result = DecryptTripleDESSalted(CryptedString.Replace(TDES_ENCRYPTED_SALTED_HEADER, string.Empty), Passphrase);
 			}
-			else if (CryptedString.StartsWith("!ENCRYPTED!"))
+			else if (CryptedString.StartsWith(TDES_ENCRYPTED_HEADER))
 			{
-				result = DecryptTripleDES(CryptedString.Replace("!ENCRYPTED!", string.Empty), Passphrase);
+				result = DecryptTripleDES(CryptedString.Replace(TDES_ENCRYPTED_HEADER, string.Empty), Passphrase);
 			}
 			else
 			{
@@ -903,7 +903,7 @@ namespace BelveNex.Utilities.v11
 
 		public static string GetEncryptionHeaderOfMostAdvanced()
 		{
-			return "!#!ENCRYPTED!#!";
+			return AES256_ENCRYPTED_SALTED_HEADER;
 		}
 
 		public static bool IsStringEncryptedWithMostAdvanced(string Input)
@@ -917,7 +917,7 @@ namespace BelveNex.Utilities.v11
 
 		public static bool IsStringEncryptedWithAny(string Input)
 		{
-			if (Input.StartsWith("!#!ENCRYPTED!#!") || Input.StartsWith("#!ENCRYPTED!#") || Input.StartsWith("!ENCRYPTED!"))
+			if (Input.StartsWith(AES256_ENCRYPTED_SALTED_HEADER) || Input.StartsWith(TDES_ENCRYPTED_SALTED_HEADER) || Input.StartsWith(TDES_ENCRYPTED_HEADER))
 			{
 				return true;
 			}
