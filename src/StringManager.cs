@@ -147,7 +147,6 @@ namespace BelveNex.Utilities.v11
 
 		public static string GetUniqueFileName(string thePath, string FileExtension)
 		{
-			string text = string.Empty;
 			if (FileExtension.Length > 0 && FileExtension[0] == '.')
 			{
 				FileExtension = FileExtension.Substring(1);
@@ -163,9 +162,8 @@ namespace BelveNex.Utilities.v11
 
 		public static string GetPath(string PathAndFilename)
 		{
-			int num = PathAndFilename.LastIndexOf("\\") + 1;
-			string result = PathAndFilename.Substring(0, num);
-			return result;
+			int length = PathAndFilename.LastIndexOf("\\") + 1;
+			return PathAndFilename.Substring(0, length);
 		}
 
 		public static string GetFilename(string PathAndFilename)
@@ -195,16 +193,15 @@ namespace BelveNex.Utilities.v11
 			{
 				return string.Empty;
 			}
-			int num = (int)maxlength;
-			string text = input;
-			text = text.Split('\n')[0];
-			if (text.Length > num)
+			int maxLength = (int)maxlength;
+			string text = input.Split('\n')[0];
+			if (text.Length > maxLength)
 			{
-				text = text.Substring(0, num);
-				int num2 = text.LastIndexOf(' ');
-				if (num2 != -1)
+				text = text.Substring(0, maxLength);
+				int lastSpace = text.LastIndexOf(' ');
+				if (lastSpace != -1)
 				{
-					text = text.Substring(0, num2);
+					text = text.Substring(0, lastSpace);
 				}
 				text += "...";
 			}
@@ -228,7 +225,7 @@ namespace BelveNex.Utilities.v11
 
 		public static bool ValidateConstructName(string ConstructName)
 		{
-			char[] anyOf = new char[1] { '"' };
+			char[] anyOf = new char[] { '"' };
 			if (ConstructName.IndexOfAny(anyOf) > -1)
 			{
 				return false;
@@ -238,7 +235,7 @@ namespace BelveNex.Utilities.v11
 
 		public static bool IsValidConstantName(string ConstantName)
 		{
-			char[] anyOf = new char[3] { ' ', '.', '%' };
+			char[] anyOf = new char[] { ' ', '.', '%' };
 			if (ConstantName.IndexOfAny(anyOf) > -1)
 			{
 				return false;
@@ -248,7 +245,7 @@ namespace BelveNex.Utilities.v11
 
 		public static bool ValidateFilename(string Filename)
 		{
-			char[] anyOf = new char[9] { '\\', '/', ':', '*', '?', '<', '>', '|', '"' };
+			char[] anyOf = new char[] { '\\', '/', ':', '*', '?', '<', '>', '|', '"' };
 			if (Filename.IndexOfAny(anyOf) > -1)
 			{
 				return false;
@@ -373,12 +370,12 @@ namespace BelveNex.Utilities.v11
 
 		public static DateTime ConvertStringToDateTime(string DateTimeToConvert)
 		{
-			return DateTime.ParseExact(DateTimeToConvert, "MM\\/dd\\/yyyy HH\\:mm\\:ss", (IFormatProvider)null);
+			return DateTime.ParseExact(DateTimeToConvert, "MM\\/dd\\/yyyy HH\\:mm\\:ss", null);
 		}
 
 		public static DateTime ConvertStringToTime(string DateTimeToConvert)
 		{
-			return DateTime.ParseExact(DateTimeToConvert, "HH\\:mm\\:ss", (IFormatProvider)null);
+			return DateTime.ParseExact(DateTimeToConvert, "HH\\:mm\\:ss", null);
 		}
 
 		public static string ConvertDateTimeToString(DateTime DateTimeToConvert)
@@ -695,9 +692,7 @@ namespace BelveNex.Utilities.v11
 			}
 			string text2 = text + OriginalString;
 			Passphrase += "{5386BD55-217B-4C7A-86D3-199D8408BC25}";
-			string text3 = Passphrase;
-			text3 = text3.Substring(0, 24);
-			byte[] bytes = Encoding.ASCII.GetBytes(text3);
+			byte[] bytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
 			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
 			MemoryStream memoryStream = new MemoryStream();
 			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(bytes, bytes), CryptoStreamMode.Write);
@@ -726,9 +721,7 @@ namespace BelveNex.Utilities.v11
 				return value;
 			}
 			Passphrase += "{5386BD55-217B-4C7A-86D3-199D8408BC25}";
-			string s = Passphrase;
-			s = s.Substring(0, 24);
-			byte[] bytes = Encoding.ASCII.GetBytes(s);
+			byte[] bytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
 			byte[] inputBuffer = Convert.FromBase64String(CryptedString);
 			using (TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider())
 			{
@@ -763,12 +756,9 @@ namespace BelveNex.Utilities.v11
 
 		public static string EncryptAES256Salted(string OriginalString, string Passphrase)
 		{
-			string result = null;
 			Passphrase += "{730D4155-FC1C-4C49-B890-13A248E17F03}";
-			string s = Passphrase;
-			s = s.Substring(0, 24);
-			byte[] bytes = Encoding.UTF8.GetBytes(s);
-			byte[] salt = new byte[8] { 1, 2, 3, 4, 5, 6, 7, 8 };
+			byte[] bytes = Encoding.UTF8.GetBytes(Passphrase.Substring(0, 24));
+			byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
 			byte[] array = new byte[4];
 			RandomNumberGenerator.Create().GetBytes(array);
 			string s2 = Convert.ToBase64String(array);
@@ -792,9 +782,7 @@ namespace BelveNex.Utilities.v11
 						cryptoStream.Close();
 					}
 				}
-				byte[] inArray = memoryStream.ToArray();
-				result = Convert.ToBase64String(inArray);
-				return result;
+				return Convert.ToBase64String(memoryStream.ToArray());
 			}
 		}
 
@@ -807,10 +795,8 @@ namespace BelveNex.Utilities.v11
 			byte[] bytes = null;
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
-				string s = Passphrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}";
-				s = s.Substring(0, 24);
-				byte[] bytes2 = Encoding.UTF8.GetBytes(s);
-				byte[] salt = new byte[8] { 1, 2, 3, 4, 5, 6, 7, 8 };
+				byte[] bytes2 = Encoding.UTF8.GetBytes((Passphrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
+				byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
 				using (AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider())
 				{
 					aesCryptoServiceProvider.KeySize = 256;
@@ -844,10 +830,8 @@ namespace BelveNex.Utilities.v11
 			{
 				m_AESDictionary = new Dictionary<string, AesCryptoServiceProvider>();
 			}
-			string s = PassPhrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}";
-			s = s.Substring(0, 24);
-			byte[] bytes = Encoding.UTF8.GetBytes(s);
-			byte[] salt = new byte[8] { 1, 2, 3, 4, 5, 6, 7, 8 };
+			byte[] bytes = Encoding.UTF8.GetBytes((PassPhrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
+			byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
 			Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(bytes, salt, 1000);
 			AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider();
 			aesCryptoServiceProvider.KeySize = 256;
@@ -932,15 +916,12 @@ namespace BelveNex.Utilities.v11
 
 		public static string CalcSignature(string ActionName, string TimeStamp, string Password)
 		{
-			string result = string.Empty;
 			string s = ActionName + TimeStamp;
 			Encoding encoding = new UTF8Encoding();
 			byte[] key = encoding.GetBytes(Password);
 			byte[] bytes = encoding.GetBytes(s.ToCharArray());
 			HMACSHA1 hMACSHA = new HMACSHA1(key);
-			byte[] inArray = hMACSHA.ComputeHash(bytes);
-			result = Convert.ToBase64String(inArray);
-			return result;
+			return Convert.ToBase64String(hMACSHA.ComputeHash(bytes));
 		}
 
 		public static void GuardedWriteToEventLog(string Source, string Message, EventLogEntryType Type)
