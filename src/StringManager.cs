@@ -179,10 +179,10 @@ namespace BelveNex.Utilities.v11
 
 		public static int GetPort(string HostnameAndPort)
 		{
-			string[] array = HostnameAndPort.Split(':');
-			if (array.Length == 2)
+			string[] parts = HostnameAndPort.Split(':');
+			if (parts.Length == 2)
 			{
-				return int.Parse(array[1]);
+				return int.Parse(parts[1]);
 			}
 			return -1;
 		}
@@ -455,11 +455,11 @@ namespace BelveNex.Utilities.v11
 			{
 				Passphrase = Passphrase + " " + Passphrase;
 			}
-			string s = Passphrase.Substring(0, 24);
-			byte[] bytes = Encoding.ASCII.GetBytes(s);
+			string key = Passphrase.Substring(0, 24);
+			byte[] keyBytes = Encoding.ASCII.GetBytes(key);
 			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
 			MemoryStream memoryStream = new MemoryStream();
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(bytes, bytes), CryptoStreamMode.Write);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(keyBytes, keyBytes), CryptoStreamMode.Write);
 			StreamWriter streamWriter = new StreamWriter(cryptoStream);
 			streamWriter.Write(OriginalString);
 			streamWriter.Flush();
@@ -500,15 +500,15 @@ namespace BelveNex.Utilities.v11
 				{
 					try
 					{
-						string text = CryptedString.Substring(3, CryptedString.Length - 6);
-						if (text.StartsWith("AM5"))
+						string cryptedString = CryptedString.Substring(3, CryptedString.Length - 6);
+						if (cryptedString.StartsWith("AM5"))
 						{
-							DecryptedString = DecryptAES256Salted(text, Passphrase);
+							DecryptedString = DecryptAES256Salted(cryptedString, Passphrase);
 							result = true;
 						}
 						else
 						{
-							DecryptedString = DecryptTripleDESSalted(text, Passphrase);
+							DecryptedString = DecryptTripleDESSalted(cryptedString, Passphrase);
 							result = true;
 						}
 					}
@@ -520,8 +520,8 @@ namespace BelveNex.Utilities.v11
 				{
 					try
 					{
-						string cryptedString2 = CryptedString.Substring(3, CryptedString.Length - 6);
-						DecryptedString = DecryptAES256Salted(cryptedString2, Passphrase);
+						string cryptedString = CryptedString.Substring(3, CryptedString.Length - 6);
+						DecryptedString = DecryptAES256Salted(cryptedString, Passphrase);
 						result = true;
 					}
 					catch
@@ -532,8 +532,8 @@ namespace BelveNex.Utilities.v11
 				{
 					try
 					{
-						string cryptedString3 = CryptedString.Substring(4, CryptedString.Length - 7);
-						DecryptedString = DecryptTripleDES(cryptedString3, Passphrase);
+						string cryptedString = CryptedString.Substring(4, CryptedString.Length - 7);
+						DecryptedString = DecryptTripleDES(cryptedString, Passphrase);
 						result = true;
 					}
 					catch
@@ -544,15 +544,15 @@ namespace BelveNex.Utilities.v11
 				{
 					try
 					{
-						string text2 = CryptedString.Substring(4, CryptedString.Length - 7);
-						if (text2.StartsWith("AM5"))
+						string cryptedString = CryptedString.Substring(4, CryptedString.Length - 7);
+						if (cryptedString.StartsWith("AM5"))
 						{
-							DecryptedString = DecryptAES256Salted(text2, Passphrase);
+							DecryptedString = DecryptAES256Salted(cryptedString, Passphrase);
 							result = true;
 						}
 						else
 						{
-							DecryptedString = DecryptTripleDESSalted(text2, Passphrase);
+							DecryptedString = DecryptTripleDESSalted(cryptedString, Passphrase);
 							result = true;
 						}
 					}
@@ -567,8 +567,8 @@ namespace BelveNex.Utilities.v11
 		public static bool CompareDecyptedBelveNexString(string FirstCryptedString, string SecondCryptedString, int TriggerType, bool MustBeEncrypted = false)
 		{
 			StringManager stringManager = new StringManager();
-			string DecryptedString = string.Empty;
-			string DecryptedString2 = string.Empty;
+			string firstDecryptedString = string.Empty;
+			string secondDecryptedString = string.Empty;
 			string passphrase = string.Empty;
 			if (TriggerType == 11 || TriggerType == 12 || TriggerType == 14 || TriggerType == 15 || TriggerType == 8)
 			{
@@ -576,15 +576,15 @@ namespace BelveNex.Utilities.v11
 			}
 			try
 			{
-				stringManager.DecryptBelveNexString(FirstCryptedString, passphrase, MustBeEncrypted, out DecryptedString);
+				stringManager.DecryptBelveNexString(FirstCryptedString, passphrase, MustBeEncrypted, out firstDecryptedString);
 			}
 			catch
 			{
 			}
 			try
 			{
-				stringManager.DecryptBelveNexString(SecondCryptedString, passphrase, MustBeEncrypted, out DecryptedString2);
-				return DecryptedString.Equals(DecryptedString2);
+				stringManager.DecryptBelveNexString(SecondCryptedString, passphrase, MustBeEncrypted, out secondDecryptedString);
+				return firstDecryptedString.Equals(secondDecryptedString);
 			}
 			catch
 			{
@@ -594,19 +594,19 @@ namespace BelveNex.Utilities.v11
 
 		public static bool IsSameEncryptedValues(string FirstCryptedString, string SecondCryptedString)
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
+			string firstDecryptedString = string.Empty;
+			string secondDecryptedString = string.Empty;
 			try
 			{
-				text = DecryptWithMostAdvanced(FirstCryptedString);
+				firstDecryptedString = DecryptWithMostAdvanced(FirstCryptedString);
 			}
 			catch
 			{
 			}
 			try
 			{
-				text2 = DecryptWithMostAdvanced(SecondCryptedString);
-				return text.Equals(text2);
+				secondDecryptedString = DecryptWithMostAdvanced(SecondCryptedString);
+				return firstDecryptedString.Equals(secondDecryptedString);
 			}
 			catch
 			{
@@ -616,13 +616,13 @@ namespace BelveNex.Utilities.v11
 
 		public static string DecryptBelveNexString(string CryptedString, string Passphrase)
 		{
-			string DecryptedString = string.Empty;
+			string decryptedString = string.Empty;
 			StringManager stringManager = new StringManager();
-			if (!stringManager.DecryptBelveNexString(CryptedString, Passphrase, MustBeEncrypted: true, out DecryptedString))
+			if (!stringManager.DecryptBelveNexString(CryptedString, Passphrase, MustBeEncrypted: true, out decryptedString))
 			{
-				DecryptedString = CryptedString;
+				decryptedString = CryptedString;
 			}
-			return DecryptedString;
+			return decryptedString;
 		}
 
 		public static string DecryptTripleDES(string CryptedString)
@@ -644,18 +644,18 @@ namespace BelveNex.Utilities.v11
 			{
 				Passphrase = Passphrase + " " + Passphrase;
 			}
-			string s = Passphrase.Substring(0, 24);
-			byte[] bytes = Encoding.ASCII.GetBytes(s);
+			string key = Passphrase.Substring(0, 24);
+			byte[] keyBytes = Encoding.ASCII.GetBytes(key);
 			byte[] inputBuffer = Convert.FromBase64String(CryptedString);
 			using (TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider())
 			{
-				using (MemoryStream stream = new MemoryStream(inputBuffer))
+				using (MemoryStream memoryStream = new MemoryStream(inputBuffer))
 				{
-					using (ICryptoTransform transform = tripleDESCryptoServiceProvider.CreateDecryptor(bytes, bytes))
+					using (ICryptoTransform transform = tripleDESCryptoServiceProvider.CreateDecryptor(keyBytes, keyBytes))
 					{
-						using (CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Read))
+						using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Read))
 						{
-							using (StreamReader streamReader = new StreamReader(stream2))
+							using (StreamReader streamReader = new StreamReader(cryptoStream))
 							{
 								value = streamReader.ReadToEnd();
 								m_DecryptionCache.TryAdd(CryptedString, value);
@@ -683,21 +683,21 @@ namespace BelveNex.Utilities.v11
 			{
 				return OriginalString;
 			}
-			string text = string.Empty;
-			while (text == string.Empty || text.Length != 9)
+			string salt = string.Empty;
+			while (salt == string.Empty || salt.Length != 9)
 			{
 				int seed = BitConverter.ToInt32(Guid.NewGuid().ToByteArray(), 0);
-				int num = new Random(seed).Next();
-				text = $"{num:D9}";
+				int randomNumber = new Random(seed).Next();
+				salt = $"{randomNumber:D9}";
 			}
-			string text2 = text + OriginalString;
+			string saltedString = salt + OriginalString;
 			Passphrase += "{5386BD55-217B-4C7A-86D3-199D8408BC25}";
-			byte[] bytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
+			byte[] keyBytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
 			TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider();
 			MemoryStream memoryStream = new MemoryStream();
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(bytes, bytes), CryptoStreamMode.Write);
+			CryptoStream cryptoStream = new CryptoStream(memoryStream, tripleDESCryptoServiceProvider.CreateEncryptor(keyBytes, keyBytes), CryptoStreamMode.Write);
 			StreamWriter streamWriter = new StreamWriter(cryptoStream);
-			streamWriter.Write(text2);
+			streamWriter.Write(saltedString);
 			streamWriter.Flush();
 			cryptoStream.FlushFinalBlock();
 			streamWriter.Flush();
@@ -721,17 +721,17 @@ namespace BelveNex.Utilities.v11
 				return value;
 			}
 			Passphrase += "{5386BD55-217B-4C7A-86D3-199D8408BC25}";
-			byte[] bytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
+			byte[] keyBytes = Encoding.ASCII.GetBytes(Passphrase.Substring(0, 24));
 			byte[] inputBuffer = Convert.FromBase64String(CryptedString);
 			using (TripleDESCryptoServiceProvider tripleDESCryptoServiceProvider = new TripleDESCryptoServiceProvider())
 			{
-				using (MemoryStream stream = new MemoryStream(inputBuffer))
+				using (MemoryStream memoryStream = new MemoryStream(inputBuffer))
 				{
-					using (ICryptoTransform transform = tripleDESCryptoServiceProvider.CreateDecryptor(bytes, bytes))
+					using (ICryptoTransform transform = tripleDESCryptoServiceProvider.CreateDecryptor(keyBytes, keyBytes))
 					{
-						using (CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Read))
+						using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Read))
 						{
-							using (StreamReader streamReader = new StreamReader(stream2))
+							using (StreamReader streamReader = new StreamReader(cryptoStream))
 							{
 								value = streamReader.ReadToEnd();
 								value = value.Remove(0, 9);
@@ -757,12 +757,12 @@ namespace BelveNex.Utilities.v11
 		public static string EncryptAES256Salted(string OriginalString, string Passphrase)
 		{
 			Passphrase += "{730D4155-FC1C-4C49-B890-13A248E17F03}";
-			byte[] bytes = Encoding.UTF8.GetBytes(Passphrase.Substring(0, 24));
+			byte[] passwordBytes = Encoding.UTF8.GetBytes(Passphrase.Substring(0, 24));
 			byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
-			byte[] array = new byte[4];
-			RandomNumberGenerator.Create().GetBytes(array);
-			string s2 = Convert.ToBase64String(array);
-			string @string = s2 + OriginalString;
+			byte[] prefixBytes = new byte[4];
+			RandomNumberGenerator.Create().GetBytes(prefixBytes);
+			string prefix = Convert.ToBase64String(prefixBytes);
+			string saltedString = prefix + OriginalString;
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
 				using (AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider())
@@ -770,15 +770,15 @@ namespace BelveNex.Utilities.v11
 					aesCryptoServiceProvider.KeySize = 256;
 					aesCryptoServiceProvider.BlockSize = 128;
 					aesCryptoServiceProvider.Mode = CipherMode.CBC;
-					using (Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(bytes, salt, 1000))
+					using (Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(passwordBytes, salt, 1000))
 					{
 						aesCryptoServiceProvider.Key = rfc2898DeriveBytes.GetBytes(aesCryptoServiceProvider.KeySize / 8);
 						aesCryptoServiceProvider.IV = rfc2898DeriveBytes.GetBytes(aesCryptoServiceProvider.BlockSize / 8);
 					}
 					using (CryptoStream cryptoStream = new CryptoStream(memoryStream, aesCryptoServiceProvider.CreateEncryptor(), CryptoStreamMode.Write))
 					{
-						byte[] bytes2 = Encoding.UTF8.GetBytes(@string);
-						cryptoStream.Write(bytes2, 0, bytes2.Length);
+						byte[] saltedBytes = Encoding.UTF8.GetBytes(saltedString);
+						cryptoStream.Write(saltedBytes, 0, saltedBytes.Length);
 						cryptoStream.Close();
 					}
 				}
@@ -792,17 +792,17 @@ namespace BelveNex.Utilities.v11
 			{
 				return value;
 			}
-			byte[] bytes = null;
+			byte[] plainBytes = null;
 			using (MemoryStream memoryStream = new MemoryStream())
 			{
-				byte[] bytes2 = Encoding.UTF8.GetBytes((Passphrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
+				byte[] passwordBytes = Encoding.UTF8.GetBytes((Passphrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
 				byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
 				using (AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider())
 				{
 					aesCryptoServiceProvider.KeySize = 256;
 					aesCryptoServiceProvider.BlockSize = 128;
 					aesCryptoServiceProvider.Mode = CipherMode.CBC;
-					using (Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(bytes2, salt, 1000))
+					using (Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(passwordBytes, salt, 1000))
 					{
 						aesCryptoServiceProvider.Key = rfc2898DeriveBytes.GetBytes(aesCryptoServiceProvider.KeySize / 8);
 						aesCryptoServiceProvider.IV = rfc2898DeriveBytes.GetBytes(aesCryptoServiceProvider.BlockSize / 8);
@@ -811,15 +811,15 @@ namespace BelveNex.Utilities.v11
 					{
 						using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoTransform, CryptoStreamMode.Write))
 						{
-							byte[] array = Convert.FromBase64String(CryptedString);
-							cryptoStream.Write(array, 0, array.Length);
+							byte[] cryptedBytes = Convert.FromBase64String(CryptedString);
+							cryptoStream.Write(cryptedBytes, 0, cryptedBytes.Length);
 							cryptoStream.Close();
 						}
 					}
 				}
-				bytes = memoryStream.ToArray();
+				plainBytes = memoryStream.ToArray();
 			}
-			value = Encoding.UTF8.GetString(bytes).Remove(0, 8);
+			value = Encoding.UTF8.GetString(plainBytes).Remove(0, 8);
 			m_DecryptionCache.TryAdd(CryptedString, value);
 			return value;
 		}
@@ -830,9 +830,9 @@ namespace BelveNex.Utilities.v11
 			{
 				m_AESDictionary = new Dictionary<string, AesCryptoServiceProvider>();
 			}
-			byte[] bytes = Encoding.UTF8.GetBytes((PassPhrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
+			byte[] passwordBytes = Encoding.UTF8.GetBytes((PassPhrase + "{730D4155-FC1C-4C49-B890-13A248E17F03}").Substring(0, 24));
 			byte[] salt = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 };
-			Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(bytes, salt, 1000);
+			Rfc2898DeriveBytes rfc2898DeriveBytes = new Rfc2898DeriveBytes(passwordBytes, salt, 1000);
 			AesCryptoServiceProvider aesCryptoServiceProvider = new AesCryptoServiceProvider();
 			aesCryptoServiceProvider.KeySize = 256;
 			aesCryptoServiceProvider.BlockSize = 128;
@@ -916,12 +916,12 @@ namespace BelveNex.Utilities.v11
 
 		public static string CalcSignature(string ActionName, string TimeStamp, string Password)
 		{
-			string s = ActionName + TimeStamp;
+			string message = ActionName + TimeStamp;
 			Encoding encoding = new UTF8Encoding();
 			byte[] key = encoding.GetBytes(Password);
-			byte[] bytes = encoding.GetBytes(s.ToCharArray());
-			HMACSHA1 hMACSHA = new HMACSHA1(key);
-			return Convert.ToBase64String(hMACSHA.ComputeHash(bytes));
+			byte[] messageBytes = encoding.GetBytes(message.ToCharArray());
+			HMACSHA1 hmac = new HMACSHA1(key);
+			return Convert.ToBase64String(hmac.ComputeHash(messageBytes));
 		}
 
 		public static void GuardedWriteToEventLog(string Source, string Message, EventLogEntryType Type)
@@ -944,12 +944,12 @@ namespace BelveNex.Utilities.v11
 			{
 				try
 				{
-					string text = $"{DateTime.Now}\t{Source}\r\n{Message}\r\n\r\n";
-					string text2 = text;
+					string entry = $"{DateTime.Now}\t{Source}\r\n{Message}\r\n\r\n";
+					string textToWrite = entry;
 					if (BLIND)
 					{
-						byte[] bytes = Encoding.Unicode.GetBytes(text);
-						text2 = Convert.ToBase64String(bytes) + "\r\n";
+						byte[] bytes = Encoding.Unicode.GetBytes(entry);
+						textToWrite = Convert.ToBase64String(bytes) + "\r\n";
 					}
 					for (int i = 0; i < TOTALLOOPS; i++)
 					{
@@ -957,7 +957,7 @@ namespace BelveNex.Utilities.v11
 						{
 							lock (LOCKOBJECT)
 							{
-								File.AppendAllText(InfoManager.GetInternalLogFilePath(), text2);
+								File.AppendAllText(InfoManager.GetInternalLogFilePath(), textToWrite);
 							}
 							break;
 						}
@@ -975,26 +975,26 @@ namespace BelveNex.Utilities.v11
 
 		public static string FocusString(string Input, int index, string Focus)
 		{
-			int num = index - 25;
-			int num2 = index + Focus.Length + 25;
-			bool flag = false;
-			bool flag2 = false;
-			if (num < 0)
+			int start = index - 25;
+			int end = index + Focus.Length + 25;
+			bool atStart = false;
+			bool atEnd = false;
+			if (start < 0)
 			{
-				flag = true;
-				num = 0;
+				atStart = true;
+				start = 0;
 			}
-			if (num2 > Input.Length - 1)
+			if (end > Input.Length - 1)
 			{
-				flag2 = true;
-				num2 = Input.Length;
+				atEnd = true;
+				end = Input.Length;
 			}
-			string text = Input.Substring(num, num2 - num);
-			if (!flag)
+			string text = Input.Substring(start, end - start);
+			if (!atStart)
 			{
 				text = "..." + text;
 			}
-			if (!flag2)
+			if (!atEnd)
 			{
 				text += "...";
 			}
@@ -1007,8 +1007,8 @@ namespace BelveNex.Utilities.v11
 			string languageFilePath = InfoManager.GetLanguageFilePath();
 			if (File.Exists(languageFilePath))
 			{
-				string name = File.ReadAllText(languageFilePath).Trim();
-				cultureInfo = new CultureInfo(name);
+				string cultureName = File.ReadAllText(languageFilePath).Trim();
+				cultureInfo = new CultureInfo(cultureName);
 			}
 			if (cultureInfo != null)
 			{
@@ -1032,11 +1032,11 @@ namespace BelveNex.Utilities.v11
 					return (T)Enum.Parse(typeof(T), value, true);
 				}
 				string[] names = Enum.GetNames(typeof(T));
-				foreach (string text in names)
+				foreach (string name in names)
 				{
-					if (text.Equals(value, StringComparison.OrdinalIgnoreCase))
+					if (name.Equals(value, StringComparison.OrdinalIgnoreCase))
 					{
-						return (T)Enum.Parse(typeof(T), text);
+						return (T)Enum.Parse(typeof(T), name);
 					}
 				}
 			}
@@ -1049,9 +1049,9 @@ namespace BelveNex.Utilities.v11
 			{
 				return string.Empty;
 			}
-			char[] array = s.ToCharArray();
-			array[0] = char.ToUpper(array[0]);
-			return new string(array);
+			char[] letters = s.ToCharArray();
+			letters[0] = char.ToUpper(letters[0]);
+			return new string(letters);
 		}
 
 		public static StringComparison OrdinalIgnoreCase
@@ -1125,77 +1125,77 @@ namespace BelveNex.Utilities.v11
 		public static string PurifyOdbcConnectionString(string ConnectionString, out bool IsOdbcConnectionString)
 		{
 			IsOdbcConnectionString = false;
-			string text = ConnectionString.ToLower();
-			if (text.Contains("provider=msdasql") || text.Contains("dsn=") || text.Contains("driver="))
+			string lowerConnectionString = ConnectionString.ToLower();
+			if (lowerConnectionString.Contains("provider=msdasql") || lowerConnectionString.Contains("dsn=") || lowerConnectionString.Contains("driver="))
 			{
 				IsOdbcConnectionString = true;
 				string password = string.Empty;
 				string userId = string.Empty;
-				if (text.Contains("password"))
+				if (lowerConnectionString.Contains("password"))
 				{
-					string[] array = ConnectionString.Split(';');
-					foreach (string text2 in array)
+					string[] parts = ConnectionString.Split(';');
+					foreach (string part in parts)
 					{
-						if (text2.StartsWith("password=", StringComparison.InvariantCultureIgnoreCase))
+						if (part.StartsWith("password=", StringComparison.InvariantCultureIgnoreCase))
 						{
-							password = "pwd" + text2.Substring(8);
+							password = "pwd" + part.Substring(8);
 						}
-						else if (text2.StartsWith("user id=", StringComparison.InvariantCultureIgnoreCase))
+						else if (part.StartsWith("user id=", StringComparison.InvariantCultureIgnoreCase))
 						{
-							userId = "uid" + text2.Substring(7);
+							userId = "uid" + part.Substring(7);
 						}
 					}
 				}
-				if (text.Contains("extended properties="))
+				if (lowerConnectionString.Contains("extended properties="))
 				{
 					ConnectionString = Regex.Replace(ConnectionString, ".*Extended Properties=", string.Empty, RegexOptions.IgnoreCase);
 				}
-				else if (text.Contains("data source="))
+				else if (lowerConnectionString.Contains("data source="))
 				{
 					ConnectionString = Regex.Replace(ConnectionString, "Data Source=", "DSN=", RegexOptions.IgnoreCase);
 				}
 				List<string> list = new List<string>(ConnectionString.Split(';'));
-				bool flag = string.IsNullOrEmpty(userId);
-				bool flag2 = string.IsNullOrEmpty(password);
-				for (int j = list.Count - 1; j >= 0; j--)
+				bool userIdPlaced = string.IsNullOrEmpty(userId);
+				bool passwordPlaced = string.IsNullOrEmpty(password);
+				for (int i = list.Count - 1; i >= 0; i--)
 				{
-					if (list[j].StartsWith("uid", StringComparison.InvariantCultureIgnoreCase))
+					if (list[i].StartsWith("uid", StringComparison.InvariantCultureIgnoreCase))
 					{
 						if (!string.IsNullOrEmpty(userId))
 						{
-							list[j] = userId;
+							list[i] = userId;
 						}
-						flag = true;
+						userIdPlaced = true;
 					}
-					else if (list[j].StartsWith("pwd", StringComparison.InvariantCultureIgnoreCase))
+					else if (list[i].StartsWith("pwd", StringComparison.InvariantCultureIgnoreCase))
 					{
 						if (!string.IsNullOrEmpty(password))
 						{
-							list[j] = password;
+							list[i] = password;
 						}
-						flag2 = true;
+						passwordPlaced = true;
 					}
-					else if (list[j].StartsWith("user id", StringComparison.InvariantCultureIgnoreCase) || list[j].StartsWith("password", StringComparison.InvariantCultureIgnoreCase))
+					else if (list[i].StartsWith("user id", StringComparison.InvariantCultureIgnoreCase) || list[i].StartsWith("password", StringComparison.InvariantCultureIgnoreCase))
 					{
-						list.RemoveAt(j);
+						list.RemoveAt(i);
 					}
-					else if (list[j].StartsWith("initial catalog", StringComparison.InvariantCultureIgnoreCase))
+					else if (list[i].StartsWith("initial catalog", StringComparison.InvariantCultureIgnoreCase))
 					{
-						string[] array2 = list[j].Split('=');
-						list[j] = $"{list[j]};DATABASE={array2[1]}";
+						string[] nameAndValue = list[i].Split('=');
+						list[i] = $"{list[i]};DATABASE={nameAndValue[1]}";
 					}
 				}
-				if (!flag)
+				if (!userIdPlaced)
 				{
 					list.Add(userId);
 				}
-				if (!flag2)
+				if (!passwordPlaced)
 				{
 					list.Add(password);
 				}
 				ConnectionString = string.Join(";", list).Trim('"');
 			}
-			else if (text.Contains("provider=oraoledb"))
+			else if (lowerConnectionString.Contains("provider=oraoledb"))
 			{
 				ConnectionString = Regex.Replace(ConnectionString, "Persist Security Info=((True)|(False));*", string.Empty, RegexOptions.IgnoreCase);
 			}
