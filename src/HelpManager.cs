@@ -49,7 +49,7 @@ namespace BelveNex.Utilities.v11
         private static void OpenHelpEx(String ArticlePath)
         {
             String exePath = InfoManager.GetExePath();
-            String helpPath = Path.Combine(exePath, "Help");
+            String helpPath = Path.Combine(exePath, InfoManagerConstants.HTML_HELP_FOLDER_NAME);
             // A compiled help file beside the executable is preferred. Otherwise the loose HTML
             // help folder is used.
             String newHelpPath = Path.Combine(exePath, InfoManager.GetHelpFileName());
@@ -71,10 +71,10 @@ namespace BelveNex.Utilities.v11
                 //Open default help.
                 try
                 {
-                    String path = Path.Combine(helpPath, "Default.htm");
+                    String path = Path.Combine(helpPath, InfoManagerConstants.HTML_HELP_WELCOME_PAGE);
                     if (!string.IsNullOrWhiteSpace(ArticlePath))
                     {
-                        path = Path.Combine(helpPath, "Content", ArticlePath);
+                        path = Path.Combine(helpPath, InfoManagerConstants.HTML_HELP_CONTENT_FOLDER, ArticlePath);
                     }
                     Process.Start(path);
                 }
@@ -115,7 +115,7 @@ namespace BelveNex.Utilities.v11
             XmlDocument aliasDoc = new XmlDocument();
             try
             {
-                aliasDoc.Load(Path.Combine(InfoManager.GetExePath(),"Help","Data","Alias.xml"));
+                aliasDoc.Load(Path.Combine(InfoManager.GetExePath(), InfoManagerConstants.HTML_HELP_FOLDER_NAME, InfoManagerConstants.HTML_HELP_FOLDER_REDIRECT, InfoManagerConstants.REDIRECT_HELP_FILE_NAME));
                 XmlNodeList nodes = aliasDoc.GetElementsByTagName("Map");
                 foreach (XmlNode node in nodes)
                 {
