@@ -11,20 +11,20 @@ namespace BelveNex.Utilities.v11
     {
 
         #region Properties
-        private static Dictionary<string, HelpEntry> m_HelpEntires;
+        private static Dictionary<string, HelpEntry> m_HelpEntries;
         /// <summary>
         /// The alias map is loaded on first access and cached for the process. If loading fails, an
         /// empty map is cached, so later lookups find nothing.
         /// </summary>
-        private static Dictionary<string,HelpEntry> HelpEntires
+        private static Dictionary<string,HelpEntry> HelpEntries
         {
             get
             {
-                if (m_HelpEntires == null)
+                if (m_HelpEntries == null)
                 {
-                    m_HelpEntires = LoadHelpXML();
+                    m_HelpEntries = LoadHelpXML();
                 }
-                return HelpManager.m_HelpEntires;
+                return HelpManager.m_HelpEntries;
             }
         }
         #endregion
@@ -96,9 +96,9 @@ namespace BelveNex.Utilities.v11
             if (HelpId > 0)
             {
                 String key = HelpId.ToString();
-                if (HelpEntires.ContainsKey(key))
+                if (HelpEntries.ContainsKey(key))
                 {
-                    link = HelpEntires[key].Link;
+                    link = HelpEntries[key].Link;
                 }
             }
             OpenHelpEx(link);
