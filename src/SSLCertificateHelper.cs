@@ -44,8 +44,8 @@ namespace BelveNex.Utilities.v11
 
             // Add SSL Certificate
             Guid guid = Guid.NewGuid();
-            string argss = $@"http add sslcert ipport=0.0.0.0:{port} certhash={certThumbprint} appid={{{guid}}}";
-            ProcessStartInfo startInfo = new ProcessStartInfo(@"netsh", argss);
+            string addArgs = $@"http add sslcert ipport=0.0.0.0:{port} certhash={certThumbprint} appid={{{guid}}}";
+            ProcessStartInfo startInfo = new ProcessStartInfo(@"netsh", addArgs);
             startInfo.RedirectStandardOutput = true;
             startInfo.UseShellExecute = false;
             startInfo.CreateNoWindow = true;
@@ -144,8 +144,8 @@ namespace BelveNex.Utilities.v11
                 subjectAlternativeNames.Add(ipNameAlternativeName);
             }
 
-            var subjectAlternativeNames2 = new CX509ExtensionAlternativeNames();
-            subjectAlternativeNames2.InitializeEncode(subjectAlternativeNames);   
+            var alternativeNamesExtension = new CX509ExtensionAlternativeNames();
+            alternativeNamesExtension.InitializeEncode(subjectAlternativeNames);   
                         
             // Create the self signing request
             var cert = new CX509CertificateRequestCertificate();
@@ -154,7 +154,7 @@ namespace BelveNex.Utilities.v11
             cert.Issuer = dn;
             cert.NotBefore = DateTime.UtcNow.AddDays(-1);
             cert.NotAfter = DateTime.UtcNow.AddYears(10); 
-            cert.X509Extensions.Add((CX509Extension)subjectAlternativeNames2);
+            cert.X509Extensions.Add((CX509Extension)alternativeNamesExtension);
             cert.X509Extensions.Add((CX509Extension)enhancedKeyUsage);
             cert.HashAlgorithm = hashobj; 
             cert.Encode();
